@@ -1,0 +1,7 @@
+/// <summary>
+/// The events a player scores points for.
+/// </summary>
+public enum eScore
+{
+	WIN_BATTLE
+}
