@@ -25,6 +25,9 @@ static class Program
         return group;
     }
 
+    static int ActionsLeft() => ArmyActionManager.castleActions.Count + ArmyActionManager.battleActions.Count
+        + ArmyActionManager.friendlyActions.Count;
+
     static void Main(string[] args)
     {
         int[] numbers = { 120, 80, 30, 1 };
@@ -66,8 +69,7 @@ static class Program
             if (++frames == 20)
                 friendly2.transform.position = new Vector3(30, 0, 0);   // after 2 s its path leads it away
         }
-        while (frames < 600 && ArmyActionManager.castleActions.Count + ArmyActionManager.battleActions.Count
-            + ArmyActionManager.friendlyActions.Count > 0);
+        while (frames < 600 && ActionsLeft() > 0);
         manager.StartNight();
 
         SpriteGroup winner = attacker ? attacker : defender;
@@ -81,8 +83,7 @@ static class Program
             + $"flag number {castle.flag.number}, flag colour {castle.flag.color}, in battle {castle.inBattle}");
         Console.WriteLine($"Friendly groups: speeds {friendly1.speed} and {friendly2.speed}");
         Console.WriteLine($"Billboard forward: {billboard.transform.forward}");
-        Console.WriteLine("Actions left after nightfall: " + (ArmyActionManager.castleActions.Count
-            + ArmyActionManager.battleActions.Count + ArmyActionManager.friendlyActions.Count));
+        Console.WriteLine($"Actions left after nightfall: {ActionsLeft()}");
 
         Waypoints.SetWaypoints(level);
         if (Waypoints.waypoints == null)
