@@ -24,16 +24,21 @@ public class ArmyBattleTests : Scene
     }
 
     [Fact]
-    public void GroupDestroyedElsewhereHandsTheWinToTheOther()
+    public void GroupDestroyedElsewhereOrMissingHandsTheWinToTheOther()
     {
         SpriteGroup survivor = Group(player1, 5);
         SpriteGroup lost = Group(player2, 50);
         Create<ArmyBattle>().StartBattle(survivor, lost);
+        SpriteGroup other = Group(player1, 5);
+        ArmyBattle missing = Create<ArmyBattle>();
+        missing.StartBattle(Group(player2, 50), other);
         Run(1);
         lost.MarkForDestroy();
+        missing.army1 = null;
         Run(5);
         Assert.True(survivor.isMoving);
-        Assert.Equal(PlayerControl.WIN_BATTLE_POINTS, player1.score);
+        Assert.True(other.isMoving);
+        Assert.Equal(2 * PlayerControl.WIN_BATTLE_POINTS, player1.score);
         Assert.Empty(ArmyActionManager.battleActions);
     }
 

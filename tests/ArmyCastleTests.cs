@@ -24,12 +24,18 @@ public class ArmyCastleTests : Scene
     }
 
     [Fact]
-    public void EmptiedAttackerIsRemovedAndTheCastleKept()
+    public void EmptiedOrMissingAttackerIsRemovedAndTheCastleKept()
     {
         Castle castle = CastleOf(player2, 10);
         SpriteGroup group = Group(player1, 3);
         Create<ArmyCastle>().StartBattle(group, castle);
+        Castle other = CastleOf(player2, 10);
+        ArmyCastle missing = Create<ArmyCastle>();
+        missing.StartBattle(Group(player1, 10), other);
+        missing.army = null;
         Run(30);
+        Assert.False(other.inBattle);
+        Assert.Same(player2, other.playerControl);
         Assert.Same(player2, castle.playerControl);
         Assert.Equal(7, castle.GetSoldierCount());
         Assert.Equal(player2.color, castle.flag.color);

@@ -85,7 +85,7 @@ public class ArmyBattle : MonoBehaviour
 					battleOn = false;
 					if(army1 != null)
 						army1.MarkForDestroy();
-					if(army2 != null)
+					if(army2 != null && army2.totalCount > 0)
 						ArmyWin(army2);
 				}
 				
@@ -95,7 +95,7 @@ public class ArmyBattle : MonoBehaviour
 					battleOn = false;
 					if(army2 != null)
 						army2.MarkForDestroy();
-					if(army1 != null)
+					if(army1 != null && army1.totalCount > 0)
 						ArmyWin(army1);
 				}
 			}
@@ -105,7 +105,7 @@ public class ArmyBattle : MonoBehaviour
 				markForDestroy = true;
 			
 			//adjust time
-			int total = army1.totalCount + army2.totalCount;
+			int total = (army1 != null ? army1.totalCount : 0) + (army2 != null ? army2.totalCount : 0);
 			// Example: 400 soldiers left gives percent 0.6 and a wait of 0.1 + 0.4 * 0.6 = 0.34
 			// seconds; 1000 or more gives 0.1.
 			float percent = 1.0f - Mathf.Clamp01((float)total / 1000.0f);

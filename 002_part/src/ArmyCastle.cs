@@ -104,7 +104,7 @@ public class ArmyCastle : MonoBehaviour
 			}
 			
 			//adjust time
-			int total = army.totalCount + castle.GetSoldierCount();
+			int total = (army != null ? army.totalCount : 0) + castle.GetSoldierCount();
 			float percent = 1.0f - Mathf.Clamp01((float)total / 1000.0f);
 			waitTime = MIN_WAIT + (MAX_WAIT - MIN_WAIT) * percent;
 			
